@@ -1,0 +1,44 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Microsoft.Practices.Unity;
+
+namespace TestByWire.AttributeHandlers.UseStubLateBound
+{
+	/// <summary>
+	/// Turns each late-bound attribute into a field injection that runs after the test target is
+	/// created.
+	/// </summary>
+	internal class UseStubLateBoundAttributeHandler : IAttributeHandler
+	{
+		/// <summary>
+		/// Matching field names count as duplicates, so a method attribute overrides a class
+		/// attribute for the same field.
+		/// </summary>
+		private static readonly UseStubLateBoundAttributeComparer Comparer = new UseStubLateBoundAttributeComparer();
+
+		public
+		Type HandlesAttributeType { get { return typeof(UseStubLateBoundAttribute); } }
+
+		public
+		IComparer GetComparer()
+		{
+			return Comparer;
+		}
+
+		public
+		PipelinePosition PipelinePosition
+		{
+			get { return PipelinePosition.PostCreation; }
+		}
+
+		public
+		IEnumerable<IAttributeBuildStep> Handle(IEnumerable<object> flattenedAttributes, PipelinePosition currentPosition, IUnityContainer container)
+		{
+			var buildSteps = new List<IAttributeBuildStep>();
+			foreach (UseStubLateBoundAttribute useStubAttribute in flattenedAttributes)
+				buildSteps.Add(new InjectionAttributeBuildStep(useStubAttribute.FieldName, useStubAttribute.RegistrationName, useStubAttribute.ImplementationType));
+			return buildSteps;
+		}
+	}
+}

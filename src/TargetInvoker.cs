@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using TestByWire.AttributeHandlers;
+
+using Microsoft.Practices.Unity;
+
+namespace TestByWire
+{
+    public class TargetInvoker<T> : TargetInvoker where T : class
+    {
+        private T _target;
+        private bool _isSet = false;
+        private bool _isCalled = false;
+
+        public TargetInvoker()
+            : base(typeof(T))
+        {
+        }
+
+        public T Calling
+        {
+            get
+            {
+                // A second read of Calling in the same instance always throws, even after a
+                // successful first read, because _isCalled is set on every successful read.
+                if (_isCalled) throw new InvalidOperationException(String.Format("Test target {0}, can only be invoked once per test", typeof(T)));
+
+                if (!_isSet)
+                {
+                    var trace = new StackTrace();
+                    // Walks up the call stack to find the first frame marked as an MSTest test
+                    // method; if none is found, no build plans are registered and the target is
+                    // still resolved.
+                    foreach (var frame in trace.GetFrames())
+                    {
+                        if (frame.GetMethod().GetCustomAttributes(true).Any(c => c.GetType() == typeof(Microsoft.VisualStudio.TestTools.UnitTesting.TestMethodAttribute)))
+                        {
+                            var method = frame.GetMethod();
+                            Type[] types = GetTypesFromParameters(method.GetParameters());
+                            // The method is looked up again by name and parameter types so
+                            // overloads resolve to the exact test method that is running.
+                            MethodInfo mi = method.DeclaringType.GetMethod(method.Name, types);
+                            var buildPlan = AttributeStackManager.BuildUp(mi, PipelinePosition.PreCreation);
+                            Container.RegisterInstance<IAttributeBuildPlan>(PipelinePosition.PreCreation.ToString(), buildPlan);
+                            
+                            buildPlan = AttributeStackManager.BuildUp(mi, PipelinePosition.PostCreation);
+                            Container.RegisterInstance<IAttributeBuildPlan>(PipelinePosition.PostCreation.ToString(), buildPlan);
+
+                            break;
+                        }
+                    }
+                    // The build plans must be registered before this extension is added and
+                    // Resolve runs.
+                    Container.AddNewExtension<AutoInjectionBehavior<T>>();
+                    _target = Container.Resolve<T>();
+                    Recorder.Transfer();
+                    _isSet = true;
+                }
+
+                _isCalled = true;
+                return _target;
+            }
+        }
+
+        private Type[] GetTypesFromParameters(ParameterInfo[] parameters)
+        {
+            List<Type> types = new List<Type>();
+            foreach (var param in parameters)
+            {
+                types.Add(param.ParameterType);
+            }
+            return types.ToArray();
+        }
+    }
+}
