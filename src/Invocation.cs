@@ -1,11 +1,18 @@
 using System;
 using System.Linq.Expressions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Rhino.Mocks;
 using Rhino.Mocks.Interfaces;
 
 namespace TestByWire
 {
+	/// <summary>
+	/// The non-generic base of every recorded invocation.
+	/// </summary>
+	public abstract class Invocation
+	{
+	}
+
 	/// <summary>
 	/// Records one expected call on a stub of T. Settings are collected first and only applied to
 	/// the mock when Transfer runs.

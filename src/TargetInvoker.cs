@@ -4,11 +4,54 @@ using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using TestByWire.AttributeHandlers;
+using TestByWire.AttributeHandlers.ResetStub;
+using TestByWire.AttributeHandlers.UseAdditionalTestTarget;
+using TestByWire.AttributeHandlers.UseStub;
+using TestByWire.AttributeHandlers.UseStubLateBound;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace TestByWire
 {
+	/// <summary>
+	/// Holds the container, the attribute handlers and the recorder that a test target is built
+	/// with.
+	/// </summary>
+	public abstract class TargetInvoker
+	{
+		protected
+		TargetInvoker(Type targetType)
+		{
+			Container = new UnityContainer();
+			var pipelineSettings = new PipelineSettings();
+			pipelineSettings.DoNotStubList.Add(new DoNotStub(targetType, null));
+			Container.RegisterInstance(pipelineSettings);
+			AttributeStackManager = new AttributeStackManager(Container);
+			AttributeStackManager.RegisterAttributeHandler<UseStubAttributeHandler>();
+			AttributeStackManager.RegisterAttributeHandler<UseAdditionalTestTargetAttributeHandler>();
+			AttributeStackManager.RegisterAttributeHandler<UseStubLateBoundAttributeHandler>();
+			// ResetStub goes last: its PostProcess only sees the steps of the handlers before it.
+			AttributeStackManager.RegisterAttributeHandler<ResetStubAttributeHandler>();
+			Recorder = new Recorder(Container);
+		}
+
+		protected
+		IUnityContainer Container { get; private set; }
+
+		/// <summary>
+		/// Gets the attribute stack manager, where a handler of the caller's own can be registered
+		/// before Calling is read.
+		/// </summary>
+		public
+		IAttributeStackManager AttributeStackManager { get; private set; }
+
+		/// <summary>
+		/// Gets the recorder of the calls that the stubs answer.
+		/// </summary>
+		public
+		Recorder Recorder { get; private set; }
+	}
+
     public class TargetInvoker<T> : TargetInvoker where T : class
     {
         private T _target;
