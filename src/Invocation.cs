@@ -19,7 +19,7 @@ namespace TestByWire
 	/// </summary>
 	public class Invocation <T> : Invocation, IInvocationUpdater, ITerminalInvocation where T : class
 	{
-		private readonly LambdaExpression _del;
+		private readonly LambdaExpression _expression;
 		private readonly string _name;
 		private readonly Priority _priority;
 		private readonly T _mock;
@@ -35,19 +35,19 @@ namespace TestByWire
 		private static LambdaExpressionComparer _comparer = new LambdaExpressionComparer();
 
 		internal
-		Invocation(LambdaExpression del, string name, Priority priority, T mock)
+		Invocation(LambdaExpression expression, string name, Priority priority, T mock)
 		{
-			_del = del;
+			_expression = expression;
 			_name = name;
 			_priority = priority;
 			_mock = mock;
 		}
 
 		public
-		ITerminalInvocation Returns(object returnLimit)
+		ITerminalInvocation Returns(object returnValue)
 		{
 			_returnSet = true;
-			_returnValue = returnLimit;
+			_returnValue = returnValue;
 			return this;
 		}
 
@@ -65,7 +65,7 @@ namespace TestByWire
 		{
 			if (_overriden)
 				return;
-			var compiled = _del.Compile();
+			var compiled = _expression.Compile();
 			IMethodOptions<object> stub;
 			// Only expressions that compile to Action<T> can be stubbed here; any other delegate
 			// type throws.
@@ -102,7 +102,7 @@ namespace TestByWire
 			if (GetType() != obj.GetType())
 				return;
 			var input = (Invocation<T>)obj;
-			if (_comparer.Compare(_del, input._del) == 0)
+			if (_comparer.Compare(_expression, input._expression) == 0)
 			{
 				if (_priority < input._priority)
 				{
