@@ -82,11 +82,11 @@ namespace TestByWire.AttributeHandlers
 		}
 
 		private static
-		IEnumerable<object> Filter(IEnumerable<object> allAttributes, IEnumerable<object> testMethodAttributes, IComparer comparer)
+		IEnumerable<object> Filter(IEnumerable<object> allAttributes, IEnumerable<object> candidateAttributes, IComparer comparer)
 		{
 			// Keeps the candidates that compare as different from every attribute already kept. A
 			// comparer that never returns 0 keeps them all.
-			var remainingAttributes = testMethodAttributes.Where(t => allAttributes.Any(a => (comparer.Compare(t, a) == 0)) == false);
+			var remainingAttributes = candidateAttributes.Where(t => allAttributes.Any(a => (comparer.Compare(t, a) == 0)) == false);
 			return remainingAttributes;
 		}
 	}

@@ -59,12 +59,12 @@ namespace TestByWire.AttributeHandlers.ResetStub
 				// Walks backwards so that RemoveAt does not shift the indexes still to be visited.
 				for (int j = buildSteps.Count - 1; j >= 0; j--)
 				{
-					var asRegisterTypeAttribute = buildSteps[j] as RegisterTypeAttributeBuildStep;
-					if (asRegisterTypeAttribute != null)
+					var asRegisterTypeBuildStep = buildSteps[j] as RegisterTypeAttributeBuildStep;
+					if (asRegisterTypeBuildStep != null)
 					{
 						// Register steps are matched by interface type. Attributes built from a
 						// field name have a null InterfaceType, so they only match null.
-						if (_resetStubAttributes.Any(c => ((ResetStubAttribute)c).InterfaceType == asRegisterTypeAttribute.InterfaceType))
+						if (_resetStubAttributes.Any(c => ((ResetStubAttribute)c).InterfaceType == asRegisterTypeBuildStep.InterfaceType))
 							buildSteps.RemoveAt(j);
 					}
 					else

@@ -17,12 +17,12 @@ namespace TestByWire.AttributeHandlers.UseStubLateBound
 			if (y == null)
 				throw new ArgumentNullException("y");
 
-			var useStubAttribute1 = (UseStubLateBoundAttribute)x;
-			var useStubAttribute2 = (UseStubLateBoundAttribute)y;
+			var useStubLateBoundAttribute1 = (UseStubLateBoundAttribute)x;
+			var useStubLateBoundAttribute2 = (UseStubLateBoundAttribute)y;
 
 			// Ordinal string comparison is not forced here, so the result follows the current
 			// culture.
-			return useStubAttribute1.FieldName.CompareTo(useStubAttribute2.FieldName);
+			return useStubLateBoundAttribute1.FieldName.CompareTo(useStubLateBoundAttribute2.FieldName);
 		}
 	}
 }

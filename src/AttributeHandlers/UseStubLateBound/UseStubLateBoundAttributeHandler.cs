@@ -36,8 +36,8 @@ namespace TestByWire.AttributeHandlers.UseStubLateBound
 		IEnumerable<IAttributeBuildStep> Handle(IEnumerable<object> flattenedAttributes, PipelinePosition currentPosition, IUnityContainer container)
 		{
 			var buildSteps = new List<IAttributeBuildStep>();
-			foreach (UseStubLateBoundAttribute useStubAttribute in flattenedAttributes)
-				buildSteps.Add(new InjectionAttributeBuildStep(useStubAttribute.FieldName, useStubAttribute.RegistrationName, useStubAttribute.ImplementationType));
+			foreach (UseStubLateBoundAttribute useStubLateBoundAttribute in flattenedAttributes)
+				buildSteps.Add(new InjectionAttributeBuildStep(useStubLateBoundAttribute.FieldName, useStubLateBoundAttribute.RegistrationName, useStubLateBoundAttribute.ImplementationType));
 			return buildSteps;
 		}
 	}
