@@ -27,7 +27,7 @@ namespace TestByWire.Tests
 		public
 		IEnumerable<IAttributeBuildStep> Handle(IEnumerable<object> flattenedAttributes, PipelinePosition currentPosition, IUnityContainer container)
 		{
-			return flattenedAttributes.Select(a => (IAttributeBuildStep)new MarkBuildStep()).ToList();
+			return flattenedAttributes.Select(a => new MarkBuildStep()).ToList();
 		}
 	}
 }

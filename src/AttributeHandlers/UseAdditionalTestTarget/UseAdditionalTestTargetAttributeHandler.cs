@@ -30,8 +30,7 @@ namespace TestByWire.AttributeHandlers.UseAdditionalTestTarget
 			foreach (UseAdditionalTestTargetAttribute useAdditionalTestTargetAttribute in flattenedAttributes)
 			{
 				// A null name makes this the default registration for the interface.
-				var registerTypeAttributeBuildStep = new RegisterTypeAttributeBuildStep(useAdditionalTestTargetAttribute.InterfaceType, useAdditionalTestTargetAttribute.ImplementationType, null);
-				buildSteps.Add(registerTypeAttributeBuildStep);
+				buildSteps.Add(new RegisterTypeAttributeBuildStep(useAdditionalTestTargetAttribute.InterfaceType, useAdditionalTestTargetAttribute.ImplementationType, null));
 			}
 			return buildSteps;
 		}
